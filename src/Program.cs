@@ -20,12 +20,11 @@ namespace planet_wellalor_scene_compress
 
                 // Swaps the extension's last letter for Z, e.g. "scene.dat" becomes "scene.daZ"
                 // under the destination folder.
-                string dest_filename = f.Replace(source_folder, dest_folder).Replace(fi.Extension, fi.Extension.Substring(0, fi.Extension.Length - 1) + 'Z');
+                string dest_filename = Path.ChangeExtension(Path.Combine(dest_folder, Path.GetRelativePath(source_folder, f)), fi.Extension.Substring(0, fi.Extension.Length - 1) + 'Z');
 
                 if (File.Exists(dest_filename))
                     File.Delete(dest_filename);
-                // File.Create does not create folders, so the matching destination subfolder must
-                // already exist.
+                Directory.CreateDirectory(Path.GetDirectoryName(dest_filename));
                 using (FileStream fs = File.Create(dest_filename))
                 {
                     // Disposing the GZipStream before the FileStream writes the gzip footer into
